@@ -16,7 +16,10 @@ namespace Genel {
         public static global::System.Resources.ResourceManager ResourceManager {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-              return null;
+              if (object.ReferenceEquals(resourceMan, null)) {
+                  resourceMan = new global::System.Resources.ResourceManager("Genel.Resources", typeof(Resources).Assembly);
+              }
+              return resourceMan;
             }
         }
         
@@ -24,102 +27,102 @@ namespace Genel {
         public static global::System.Globalization.CultureInfo Culture {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-              return null;
+              return resourceCulture;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set {
-              return;
+              resourceCulture = value;
             }
         }
         
         public static System.Drawing.Bitmap ICO_Symbol_Check_ico_24x24 {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-              return null;
+              return ((System.Drawing.Bitmap)(ResourceManager.GetObject("ICO_Symbol_Check_ico_24x24", resourceCulture)));
             }
         }
         
         public static System.Drawing.Bitmap ICO_Symbol_Check_ico_32x32 {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-              return null;
+              return ((System.Drawing.Bitmap)(ResourceManager.GetObject("ICO_Symbol_Check_ico_32x32", resourceCulture)));
             }
         }
         
         public static System.Drawing.Bitmap ICO_Symbol_Exclamation_ico_24x24 {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-              return null;
+              return ((System.Drawing.Bitmap)(ResourceManager.GetObject("ICO_Symbol_Exclamation_ico_24x24", resourceCulture)));
             }
         }
         
         public static System.Drawing.Bitmap ICO_Symbol_Stop_ico_24x24 {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-              return null;
+              return ((System.Drawing.Bitmap)(ResourceManager.GetObject("ICO_Symbol_Stop_ico_24x24", resourceCulture)));
             }
         }
         
         public static System.Drawing.Bitmap ICO_Symbol_Stop_ico_32x32 {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-              return null;
+              return ((System.Drawing.Bitmap)(ResourceManager.GetObject("ICO_Symbol_Stop_ico_32x32", resourceCulture)));
             }
         }
         
         public static System.Drawing.Bitmap paper {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-              return null;
+              return ((System.Drawing.Bitmap)(ResourceManager.GetObject("paper", resourceCulture)));
             }
         }
         
         public static byte[] PixFontArial10 {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-              return null;
+              return ((byte[])(ResourceManager.GetObject("PixFontArial10", resourceCulture)));
             }
         }
         
         public static byte[] PixFontArial12 {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-              return null;
+              return ((byte[])(ResourceManager.GetObject("PixFontArial12", resourceCulture)));
             }
         }
         
         public static byte[] PixFontArial14 {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-              return null;
+              return ((byte[])(ResourceManager.GetObject("PixFontArial14", resourceCulture)));
             }
         }
         
         public static byte[] PixFontArialNarrow14 {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-              return null;
+              return ((byte[])(ResourceManager.GetObject("PixFontArialNarrow14", resourceCulture)));
             }
         }
         
         public static string romanc {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-              return null;
+              return ResourceManager.GetString("romanc", resourceCulture);
             }
         }
         
         public static string romand {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-              return null;
+              return ResourceManager.GetString("romand", resourceCulture);
             }
         }
         
         public static string romans {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-              return null;
+              return ResourceManager.GetString("romans", resourceCulture);
             }
         }
     }

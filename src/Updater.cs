@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Globalization;
 using System.IO;
 using System.Net;
 using System.Windows.Forms;
@@ -77,6 +78,8 @@ public partial class Updater : Form
 
         internal string StatusText;
 
+        public delegate void FinishDel(Commands Status);
+
         public event FinishDel Finished;
 
         internal List<UpdatePackage> Packages;
@@ -109,6 +112,97 @@ public partial class Updater : Form
             ServerError = 7,
             IdleTimer = 8,
             UpdateSkipped = 9
+        }
+
+        public UpdateWorker()
+        {
+            TargetFolder = Path.GetDirectoryName(ExecutablePath);
+            timer = new Timer();
+            timer.Tick += timer_Tick;
+        }
+
+        internal void Start(Commands command)
+        {
+            pendingCommand = command;
+            Status = Commands.WaitingResult;
+            timer.Start();
+        }
+
+        private void timer_Tick(object sender, EventArgs e)
+        {
+            timer.Stop();
+            Status = pendingCommand == Commands.Check ? Check() : Download();
+            Finished?.Invoke(Status);
+        }
+
+        private Commands Check()
+        {
+            LocalPath = Path.Combine(TargetFolder, MainAssemblyName);
+            WebFilePropRes remote = GetWebFileProp(MainAssemblyUrl);
+            if (remote.Result == Commands.ServerError)
+            {
+                return remote.Result;
+            }
+            FileInfo local = new FileInfo(LocalPath);
+            if (local.Exists && local.Length == remote.bytes_total && local.LastWriteTimeUtc >= DateTime.Parse(remote.LastModified, CultureInfo.InvariantCulture, DateTimeStyles.AdjustToUniversal))
+            {
+                return Commands.NoActionNeed;
+            }
+            Packages = new List<UpdatePackage> { NewPackage(MainAssemblyName, MainAssemblyUrl), NewPackage(UpdaterExeName, UpdaterExeUrl) };
+            return Commands.OperationComplete;
+        }
+
+        private static UpdatePackage NewPackage(string name, string url)
+        {
+            return new UpdatePackage { Name = name, Url = url, LocalPath = UpdateFolderName + name };
+        }
+
+        private WebFilePropRes GetWebFileProp(string url)
+        {
+            WebFilePropRes res = new WebFilePropRes { WebFileName = url };
+            try
+            {
+                using WebClientWithTimeout client = new WebClientWithTimeout(10000);
+                client.OpenRead(url).Close();
+                res.ETag = client.ResponseHeaders["ETag"];
+                res.LastModified = client.ResponseHeaders["Last-Modified"];
+                res.bytes_total = long.Parse(client.ResponseHeaders["Content-Length"]);
+                res.Result = Commands.OperationComplete;
+            }
+            catch (Exception ex)
+            {
+                res.Result = Fail(ex);
+            }
+            return res;
+        }
+
+        /// <summary>
+        /// Files go through File calls, not WebClient.DownloadFile, so that UpdateFolderName's backslash
+        /// names the same file for the writer and its readers under Mono too.
+        /// </summary>
+        private Commands Download()
+        {
+            try
+            {
+                Directory.CreateDirectory(UpdateFolderName);
+                using WebClientWithTimeout client = new WebClientWithTimeout(60000);
+                foreach (UpdatePackage package in Packages)
+                {
+                    File.WriteAllBytes(package.LocalPath, client.DownloadData(package.Url));
+                }
+                return Commands.CloseMainProgram4Update;
+            }
+            catch (Exception ex)
+            {
+                return Fail(ex);
+            }
+        }
+
+        private Commands Fail(Exception ex)
+        {
+            LastError = ex.Message;
+            ErrorLog += ex.Message + Environment.NewLine;
+            return Commands.ServerError;
         }
     }
 
@@ -205,4 +299,57 @@ public partial class Updater : Form
     private Button button2;
 
     private TextBox textBox1;
+
+    public Updater()
+    {
+        InitializeComponent();
+        Worker = new UpdateWorker();
+        Worker.Finished += Worker_Finished;
+    }
+
+    private void Updater_Shown(object sender, EventArgs e)
+    {
+        label1.Text = "Checking for updates...";
+        Worker.Start(UpdateWorker.Commands.Check);
+    }
+
+    private void Worker_Finished(UpdateWorker.Commands Status)
+    {
+        progressBar1.Value = progressBar1.Maximum;
+        switch (Status)
+        {
+            case UpdateWorker.Commands.CloseMainProgram4Update:
+                UpdateConfirmed = true;
+                DialogResult = DialogResult.OK;
+                return;
+            case UpdateWorker.Commands.OperationComplete:
+                NeedUpdates = true;
+                Packages = Worker.Packages.ToArray();
+                label1.Text = "A new version is available.";
+                textBox1.Lines = Array.ConvertAll(Packages, package => package.Url);
+                break;
+            case UpdateWorker.Commands.ServerError:
+                label1.Text = "The update server could not be reached.";
+                textBox1.Text = Worker.ErrorLog;
+                break;
+            default:
+                label1.Text = "The program is up to date.";
+                break;
+        }
+        button1.Enabled = NeedUpdates;
+    }
+
+    private void button1_Click(object sender, EventArgs e)
+    {
+        button1.Enabled = false;
+        progressBar1.Value = 0;
+        label1.Text = "Downloading the update...";
+        Worker.Start(UpdateWorker.Commands.UpdateMainProgram);
+    }
+
+    private void button2_Click(object sender, EventArgs e)
+    {
+        Worker.Status = UpdateWorker.Commands.UpdateSkipped;
+        Close();
+    }
 }

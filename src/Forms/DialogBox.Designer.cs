@@ -23,6 +23,10 @@ public class DialogBox
     {
         get
         {
+            if (resourceMan == null)
+            {
+                resourceMan = new ResourceManager("Genel.Forms.DialogBox", typeof(DialogBox).Assembly);
+            }
             return resourceMan;
         }
     }
