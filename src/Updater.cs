@@ -159,7 +159,7 @@ public partial class Updater : Form
 
         private WebFilePropRes GetWebFileProp(string url)
         {
-            WebFilePropRes res = new WebFilePropRes { WebFileName = url };
+            WebFilePropRes res = new WebFilePropRes();
             try
             {
                 using WebClientWithTimeout client = new WebClientWithTimeout(10000);
