@@ -41,7 +41,7 @@ public partial class Updater : Form
     {
         public const string WebDomain = "http://www.updates.example/";
 
-        public const string UpdaterFolderWeb = "http://www.updates.example/app/ekuygulamalar/";
+        public const string UpdaterFolderWeb = "https://www.updates.example/app/ekuygulamalar/";
 
         public const string DocumentFolderWeb = "http://www.updates.example/app/dokuman/";
 

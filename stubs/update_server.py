@@ -1,20 +1,29 @@
 """Stand-in for the update host named in src/Updater.cs, which can't be had here.
 
-Serves FOLDER at 127.0.0.1:PORT (0 picks a free port) to clients that reach it as their http_proxy:
-the request target is the whole URL and its path picks the file under FOLDER. GET and HEAD answer
-with Content-Length, Last-Modified and an ETag. Prints the port once it listens.
+Serves FOLDER over HTTPS to clients whose http_proxy is 127.0.0.1:PORT (0 picks a free port), with a new
+self-signed certificate, FOLDER/cert.pem, and an ETag on each file. Prints the port once it listens.
 Usage: python3 stubs/update_server.py FOLDER PORT
 """
 import functools
 import http.server
 import os
+import ssl
+import subprocess
 import sys
-import urllib.parse
+
+cert = os.path.join(sys.argv[1], "cert.pem")
+subprocess.run(["openssl", "req", "-x509", "-nodes", "-subj", "/CN=www.updates.example", "-keyout", cert, "-out", cert], check=True, capture_output=True)
+context = ssl.SSLContext(ssl.PROTOCOL_TLS_SERVER)
+context.load_cert_chain(cert)
 
 
 class Handler(http.server.SimpleHTTPRequestHandler):
-    def translate_path(self, path):
-        return super().translate_path(urllib.parse.urlsplit(path).path)
+    def do_CONNECT(self):
+        self.send_response(200)
+        self.end_headers()
+        self.request = context.wrap_socket(self.request, server_side=True)
+        self.setup()
+        self.handle()
 
     def end_headers(self):
         path = self.translate_path(self.path)

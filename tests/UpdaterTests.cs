@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Net;
+using System.Net.Security;
 using System.Net.Sockets;
 using System.Threading;
 using System.Windows.Forms;
@@ -31,6 +32,7 @@ public class UpdaterTests : IDisposable
     {
         server?.Kill();
         WebRequest.DefaultWebProxy = null;
+        ServicePointManager.ServerCertificateValidationCallback = null;
     }
 
     private void Serve(params string[] names)
@@ -42,6 +44,7 @@ public class UpdaterTests : IDisposable
         string stub = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../stubs/update_server.py");
         server = Process.Start(new ProcessStartInfo("python3", $"\"{stub}\" \"{folder}/host\" 0") { UseShellExecute = false, RedirectStandardOutput = true });
         WebRequest.DefaultWebProxy = new WebProxy("127.0.0.1", int.Parse(server.StandardOutput.ReadLine()));
+        ServicePointManager.ServerCertificateValidationCallback = (sender, certificate, chain, errors) => errors == SslPolicyErrors.RemoteCertificateChainErrors;
     }
 
     private Commands Run(Commands command)
