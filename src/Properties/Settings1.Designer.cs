@@ -7,7 +7,7 @@ namespace Genel.Properties;
 [GeneratedCode("Microsoft.VisualStudio.Editors.SettingsDesigner.SettingsSingleFileGenerator", "17.0.3.0")]
 public sealed class Settings1 : ApplicationSettingsBase
 {
-    private static Settings1 defaultInstance = (Settings1)(object)SettingsBase.Synchronized((SettingsBase)(object)new Settings1());
+    private static Settings1 defaultInstance = (Settings1)SettingsBase.Synchronized(new Settings1());
 
     public static Settings1 Default
     {
