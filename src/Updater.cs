@@ -239,7 +239,7 @@ public partial class Updater : Form
 
         internal string ETagValue;
 
-        internal string LastModified2;
+        internal string LastModified;
 
         internal string LocalFile;
     }
