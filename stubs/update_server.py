@@ -1,7 +1,7 @@
 """Stand-in for the update host named in src/Updater.cs, which can't be had here.
 
 Serves FOLDER over HTTPS to clients whose http_proxy is 127.0.0.1:PORT (0 picks a free port), with a new
-self-signed certificate, FOLDER/cert.pem, and an ETag on each file. Prints the port once it listens.
+self-signed certificate, FOLDER/cert.pem. Prints the port once it listens.
 Usage: python3 stubs/update_server.py FOLDER PORT
 """
 import functools
@@ -24,13 +24,6 @@ class Handler(http.server.SimpleHTTPRequestHandler):
         self.request = context.wrap_socket(self.request, server_side=True)
         self.setup()
         self.handle()
-
-    def end_headers(self):
-        path = self.translate_path(self.path)
-        if os.path.isfile(path):
-            stat = os.stat(path)
-            self.send_header("ETag", '"%x-%x"' % (stat.st_mtime_ns, stat.st_size))
-        super().end_headers()
 
 
 server = http.server.ThreadingHTTPServer(("127.0.0.1", int(sys.argv[2])), functools.partial(Handler, directory=sys.argv[1]))
