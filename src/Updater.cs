@@ -290,15 +290,15 @@ public partial class Updater : Form
 
     private IContainer components;
 
-    private ProgressBar progressBar1;
+    private ProgressBar progressBar;
 
-    private Label label1;
+    private Label statusLabel;
 
-    private Button button1;
+    private Button updateButton;
 
-    private Button button2;
+    private Button closeButton;
 
-    private TextBox textBox1;
+    private TextBox detailsBox;
 
     public Updater()
     {
@@ -309,13 +309,13 @@ public partial class Updater : Form
 
     private void Updater_Shown(object sender, EventArgs e)
     {
-        label1.Text = "Checking for updates...";
+        statusLabel.Text = "Checking for updates...";
         Worker.Start(UpdateWorker.Commands.Check);
     }
 
     private void Worker_Finished(UpdateWorker.Commands Status)
     {
-        progressBar1.Value = progressBar1.Maximum;
+        progressBar.Value = progressBar.Maximum;
         switch (Status)
         {
             case UpdateWorker.Commands.CloseMainProgram4Update:
@@ -325,29 +325,29 @@ public partial class Updater : Form
             case UpdateWorker.Commands.OperationComplete:
                 NeedUpdates = true;
                 Packages = Worker.Packages.ToArray();
-                label1.Text = "A new version is available.";
-                textBox1.Lines = Array.ConvertAll(Packages, package => package.Url);
+                statusLabel.Text = "A new version is available.";
+                detailsBox.Lines = Array.ConvertAll(Packages, package => package.Url);
                 break;
             case UpdateWorker.Commands.ServerError:
-                label1.Text = "The update server could not be reached.";
-                textBox1.Text = Worker.ErrorLog;
+                statusLabel.Text = "The update server could not be reached.";
+                detailsBox.Text = Worker.ErrorLog;
                 break;
             default:
-                label1.Text = "The program is up to date.";
+                statusLabel.Text = "The program is up to date.";
                 break;
         }
-        button1.Enabled = NeedUpdates;
+        updateButton.Enabled = NeedUpdates;
     }
 
-    private void button1_Click(object sender, EventArgs e)
+    private void updateButton_Click(object sender, EventArgs e)
     {
-        button1.Enabled = false;
-        progressBar1.Value = 0;
-        label1.Text = "Downloading the update...";
+        updateButton.Enabled = false;
+        progressBar.Value = 0;
+        statusLabel.Text = "Downloading the update...";
         Worker.Start(UpdateWorker.Commands.UpdateMainProgram);
     }
 
-    private void button2_Click(object sender, EventArgs e)
+    private void closeButton_Click(object sender, EventArgs e)
     {
         Worker.Status = UpdateWorker.Commands.UpdateSkipped;
         Close();
